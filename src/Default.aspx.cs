@@ -18,7 +18,7 @@ namespace AppService.L300.Config.Networking.App
 
             // The account name becomes the host name, so a missing setting produces an invalid
             // address that fails when the Uri is built.
-            string BLOB_URI = $"https://{storageAccountName}.blob.core.windows.net/images";
+            string BLOB_URI = ConfigurationManager.AppSettings["BLOB_URI"] ?? $"https://{storageAccountName}.blob.core.windows.net/images";
 
             StorageSharedKeyCredential credential = new StorageSharedKeyCredential(storageAccountName, storageAccountKey);
             BlobContainerClient blobContainerClient = new BlobContainerClient(new Uri(BLOB_URI), credential);
